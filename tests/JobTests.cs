@@ -32,10 +32,11 @@ public class JobTests
 
 	int Count(string line) { return output.ToString().Split('\n').Count(l => l.Trim() == line); }
 
-	static bool Frozen()
+	// Whether movement and both look scripts are all in the given state.
+	static bool Controls(bool enabled)
 	{
-		return !Player.GetComponent<CharacterMotor>().enabled && !Player.GetComponent<MouseLook>().enabled
-			&& !Player.transform.GetChild(1).GetComponent<MouseLook>().enabled;
+		return Player.GetComponent<CharacterMotor>().enabled == enabled && Player.GetComponent<MouseLook>().enabled == enabled
+			&& Player.transform.GetChild(1).GetComponent<MouseLook>().enabled == enabled;
 	}
 
 	static GameObject Briefing()
@@ -51,7 +52,7 @@ public class JobTests
 		Assert.False(Hints.int1.enabled);
 		Assert.True(Hints.int2.enabled);
 		Assert.Contains("[slide1]", Engine.Drawn);
-		Assert.True(Frozen());
+		Assert.True(Controls(false));
 		Play("wait 1.5");
 		Assert.Contains("[slide2]", Engine.Drawn);
 		Play("wait 1");
@@ -62,11 +63,10 @@ public class JobTests
 		GameObject key = GameObject.Find("Door").GetComponent<Door>().Key;
 		Assert.StartsWith(colour, key.name.ToLower());
 		Assert.Equal(new[] { key.GetComponent<KEY>() }, Object.FindObjectsOfType<KEY>().Where(k => k.enabled));
-		Assert.True(Frozen());
+		Assert.True(Controls(false));
 		Play("wait 1");
 		Assert.DoesNotContain(Engine.Drawn, d => d.StartsWith("["));
-		Assert.True(Player.GetComponent<CharacterMotor>().enabled && Player.GetComponent<MouseLook>().enabled
-			&& Player.transform.GetChild(1).GetComponent<MouseLook>().enabled);
+		Assert.True(Controls(true));
 	}
 
 	[Fact]
@@ -191,12 +191,11 @@ public class JobTests
 		for (int i = 1; i <= 8; i++)
 		{
 			Assert.Equal(new[] { "Question0" + i }, Object.FindObjectsOfType<Text>().Where(t => t.name.StartsWith("Question")).Select(t => t.text));
-			Assert.True(Frozen());
+			Assert.True(Controls(false));
 			Play("wait 2");
 		}
 		Assert.DoesNotContain(Object.FindObjectsOfType<Text>(), t => t.name.StartsWith("Question"));
-		Assert.True(Player.GetComponent<CharacterMotor>().enabled && Player.GetComponent<MouseLook>().enabled
-			&& Player.transform.GetChild(1).GetComponent<MouseLook>().enabled);
+		Assert.True(Controls(true));
 	}
 
 	[Fact]
