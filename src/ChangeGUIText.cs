@@ -5,6 +5,7 @@ using UnityEngine.UI;
 public class ChangeGUIText : MonoBehaviour {
 	
 	public GameObject ball;
+	bool played = false;
 	
 	public Text Question01;
 	public Text Question02;
@@ -65,8 +66,11 @@ public class ChangeGUIText : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other)
 	{		
-		if(other.tag == "Question1")
+		// played lets the questions run only once, as the coroutine destroys them; run again, it
+		// would fail on the first one and leave the player frozen.
+		if(played == false && other.tag == "Question1")
 		{
+			played = true;
 			StartCoroutine(ChangingGUIText());
 
 			ball.SetActive(true);

@@ -32,12 +32,16 @@ namespace UnityEngine
 		string assetName;
 		public virtual string name { get { return assetName; } set { assetName = value; } }
 
-		// A component leaves its object; a game object leaves the scene.
+		// A component leaves its object, and is missing to whoever still holds it; a game object
+		// leaves the scene.
 		public static void Destroy(Object obj)
 		{
 			Component component = obj as Component;
 			if (component != null)
+			{
 				component.gameObject.components.Remove(component);
+				component.gameObject = null;
+			}
 			else
 				Engine.objects.Remove((GameObject)obj);
 		}

@@ -196,6 +196,8 @@ public class JobTests
 		}
 		Assert.DoesNotContain(Object.FindObjectsOfType<Text>(), t => t.name.StartsWith("Question"));
 		Assert.True(Controls(true));
+		Play("walk Box1", "walk QuestionZone");
+		Assert.True(Controls(true));
 	}
 
 	[Fact]
