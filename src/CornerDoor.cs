@@ -13,7 +13,7 @@ public class CornerDoor : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// dooropened makes the animation play once, even though DoorOpe.door stays true.
-		if (player.gameObject.GetComponent<DoorOpe>().door && !dooropened ) {
+		if (player.GetComponent<DoorOpe>().door && !dooropened ) {
 			animation.Play ("DoorAnim");
 			dooropened = true;
 		}

@@ -127,7 +127,7 @@ public class Question01 : MonoBehaviour
 				{
 					// Range(1,11) gives 1 to 10, so OrangeKey1 to OrangeKey10 must exist and be
 					// active for Find to return them.
-					GameObject obj = GameObject.Find("OrangeKey"+ Random.Range(1,11)).gameObject;
+					GameObject obj = GameObject.Find("OrangeKey"+ Random.Range(1,11));
 					obj.GetComponent<KEY>().enabled = true;
 					GameObject.Find("Door").GetComponent<Door>().Key = obj;
 					source.PlayOneShot(AudioClips[4]);
@@ -136,7 +136,7 @@ public class Question01 : MonoBehaviour
 				if (Textures[Index].name.Contains("yellow"))
 				{
 					// Yellow keys only go up to YellowKey4.
-					GameObject obj = GameObject.Find("YellowKey"+ Random.Range(1,5)).gameObject;
+					GameObject obj = GameObject.Find("YellowKey"+ Random.Range(1,5));
 					obj.GetComponent<KEY>().enabled = true;
 					GameObject.Find("Door").GetComponent<Door>().Key = obj;	
 					source.PlayOneShot(AudioClips[7]);
@@ -144,7 +144,7 @@ public class Question01 : MonoBehaviour
 				
 				if (Textures[Index].name.Contains("pink"))
 				{	
-					GameObject obj = GameObject.Find("PinkKey"+ Random.Range(1,11)).gameObject;
+					GameObject obj = GameObject.Find("PinkKey"+ Random.Range(1,11));
 					obj.GetComponent<KEY>().enabled = true;
 					GameObject.Find("Door").GetComponent<Door>().Key = obj;
 					source.PlayOneShot(AudioClips[5]);
@@ -152,7 +152,7 @@ public class Question01 : MonoBehaviour
 				
 				if (Textures[Index].name.Contains("red"))
 				{
-					GameObject obj = GameObject.Find("RedKey"+ Random.Range(1,11)).gameObject;
+					GameObject obj = GameObject.Find("RedKey"+ Random.Range(1,11));
 					obj.GetComponent<KEY>().enabled = true;
 					GameObject.Find("Door").GetComponent<Door>().Key = obj;
 					source.PlayOneShot(AudioClips[6]);
@@ -160,7 +160,7 @@ public class Question01 : MonoBehaviour
 				
 				if (Textures[Index].name.Contains("blue"))
 				{
-					GameObject obj = GameObject.Find("BlueKey"+ Random.Range(1,11)).gameObject;
+					GameObject obj = GameObject.Find("BlueKey"+ Random.Range(1,11));
 					obj.GetComponent<KEY>().enabled = true;
 					GameObject.Find("Door").GetComponent<Door>().Key = obj;
 					source.PlayOneShot(AudioClips[8]);

@@ -58,7 +58,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool activeSelf { get; private set; }
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 
 		public GameObject(string name)
