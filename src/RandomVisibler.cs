@@ -13,7 +13,6 @@ public class RandomVisibler : MonoBehaviour
 		insertedCubeCount++;
 		if (!played)
 		if (insertedCubeCount == 7)
-		if (!played)
 		{
 			played = true;
 			GameObject.Find("SeconDoor1").GetComponent<SecondStageDoorOpen>().enabled = true;
