@@ -24,7 +24,6 @@ public class RandomVisibler : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        int transformCounter = transform.childCount;
         // Hides seven distinct children. The re-roll loop needs at least seven visible children to
         // finish.
         for (int i = 0; i < 7; i++)
@@ -32,7 +31,7 @@ public class RandomVisibler : MonoBehaviour
             int index;
             do
             {
-                index = Random.Range(0, transformCounter);
+                index = Random.Range(0, transform.childCount);
             } while (!transform.GetChild(index).renderer.enabled);
             transform.GetChild(index).renderer.enabled = false;
             // As a trigger, the hidden gap is detected by WallCube rather than blocking it.
