@@ -7,7 +7,7 @@ public class Door : MonoBehaviour {
 	bool played = false;
 	public GameObject Key;
 	
-	bool door;
+	bool playerNextToDoor;
 	
 	// Use this for initialization
 	void Start () {
@@ -18,7 +18,7 @@ public class Door : MonoBehaviour {
 	
 		// Opens only once, only on E while the player is inside the trigger, and only after Key
 		// was deactivated by pickup.
-		if (played == false && Input.GetKeyDown(KeyCode.E) && door && Key.activeSelf == false) 
+		if (played == false && Input.GetKeyDown(KeyCode.E) && playerNextToDoor && Key.activeSelf == false) 
 		{
 			
 			played = true;
@@ -31,13 +31,13 @@ public class Door : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider theCollider) {
 		if (theCollider.tag == "Player") {
-			door = true;
+			playerNextToDoor = true;
 		}
 	}
 	
 	void OnTriggerExit(Collider theCollider) {
 		if (theCollider.tag == "Player") {
-			door = false;
+			playerNextToDoor = false;
 		}
 	}
 	
